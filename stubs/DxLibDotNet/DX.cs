@@ -162,6 +162,7 @@ namespace DxLibDLL
         public static void DrawString(int x, int y, string text, int color)
         {
             Color tinted = Color.FromArgb((int)(255 * blendAlpha), (int)((color >> 16 & 0xff) * bright[0]), (int)((color >> 8 & 0xff) * bright[1]), (int)((color & 0xff) * bright[2]));
+            screen.CompositingMode = CompositingMode.SourceOver;
             using (SolidBrush brush = new SolidBrush(tinted)) screen.DrawString(text, font, brush, x, y);
         }
         public static int GetColor(int red, int green, int blue) { return red << 16 | green << 8 | blue; }
