@@ -882,7 +882,7 @@ namespace lifting {
 				sb行データ.Capacity=iファイルサイズ;
 				
 				iファイルハンドル=DX.FileRead_open(Sデータフォルダ+"Role.csv");
-				while(true) {
+				while(DX.FileRead_eof(iファイルハンドル) == 0) {
 					DX.FileRead_gets(sb行データ,iファイルサイズ,iファイルハンドル);
 					s=sb行データ.ToString().Split(',');
 					if(s[0].Replace("\"",string.Empty).Substring(0,1) != "#") {

@@ -35,6 +35,7 @@ namespace lifting.Tests
         public void TheRowsOfRoleCsvDropBallsSetTheWindAndStartEventsAtTheirTimes()
         {
             Game.NewMatch();
+            Assert.Equal(10, Game.Get<int>("iロール数"));
             List<string> seen = new List<string>();
             for (int frame = 0; frame <= 60 * 60; frame++)
             {

@@ -220,6 +220,10 @@ namespace DxLibDLL
             buffer.Append(line);
             return line.Length;
         }
+        public static int FileRead_eof(int handle)
+        {
+            return files[handle].EndOfStream ? TRUE : FALSE;
+        }
         public static void FileRead_close(int handle)
         {
             files[handle].Dispose();
