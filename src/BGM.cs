@@ -6,7 +6,7 @@ namespace lifting
     class BGM
     {
         //----------
-        private int[] iＢＧＭＳＨ = new int[2];
+        private int[] iＢＧＭＳＨ = new int[GAME.IＢＧＭＳＨ最大数];
         //----------
         public BGM()
         {
@@ -15,8 +15,8 @@ namespace lifting
         //----------
         public void Load()
         {
-            iＢＧＭＳＨ[0] = DX.LoadSoundMem( "sound\\lifting_stage1.ogg" );
-            iＢＧＭＳＨ[1] = DX.LoadSoundMem( "sound\\lifting_stage2.ogg" );
+            iＢＧＭＳＨ[GAME.IＢＧＭ＿ＢＧＭ１] = DX.LoadSoundMem( GAME.S音フォルダ + "lifting_stage1.ogg" );
+            iＢＧＭＳＨ[GAME.IＢＧＭ＿ＢＧＭ２] = DX.LoadSoundMem( GAME.S音フォルダ + "lifting_stage2.ogg" );
         }
         //----------
         public void Play( int iＢＧＭ番号 )
@@ -40,7 +40,7 @@ namespace lifting
         //----------
         public void Stop()
         {
-            for ( int i = 0; i < 2; i++ )
+            for ( int i = 0; i < GAME.IＢＧＭＳＨ最大数; i++ )
             {
                 if ( DX.CheckSoundMem( iＢＧＭＳＨ[i] ) == 1 )
                 {

@@ -166,7 +166,7 @@ namespace lifting
             try
             {
                 //----------
-                using ( FileStream fs = new FileStream( @"other\KeyConfig.csv", FileMode.Open, FileAccess.Read ) )
+                using ( FileStream fs = new FileStream( GAME.Sアザーフォルダ + "KeyConfig.csv", FileMode.Open, FileAccess.Read ) )
                 using ( StreamReader sr = new StreamReader( fs, Encoding.GetEncoding( "Shift_JIS" ) ) )
                 {
                     while ( sr.Peek() != -1 )
@@ -227,7 +227,7 @@ namespace lifting
             try
             {
                 //----------
-                using ( FileStream fs = new FileStream( @"other\KeyConfig.csv", FileMode.Create, FileAccess.Write ) )
+                using ( FileStream fs = new FileStream( GAME.Sアザーフォルダ + "KeyConfig.csv", FileMode.Create, FileAccess.Write ) )
                 using ( StreamWriter sw = new StreamWriter( fs, Encoding.GetEncoding( "Shift_JIS" ) ) )
                 {
                     //----------

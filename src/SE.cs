@@ -6,12 +6,12 @@ namespace lifting
     class SE
     {
         //----------
-        private int[] iＳＥＳＨ = new int[10];
-        private bool[] bＳＥフラグ = new bool[10];
+        private int[] iＳＥＳＨ = new int[GAME.IＳＥＳＨ最大数];
+        private bool[] bＳＥフラグ = new bool[GAME.IＳＥＳＨ最大数];
         //----------
         public SE()
         {
-            for ( int i = 0; i < 10; i++ )
+            for ( int i = 0; i < GAME.IＳＥＳＨ最大数; i++ )
             {
                 bＳＥフラグ[i] = false;
             }
@@ -20,11 +20,11 @@ namespace lifting
         //----------
         public void Load()
         {
-            iＳＥＳＨ[0] = DX.LoadSoundMem( "sound\\select.wav" );
-            iＳＥＳＨ[1] = DX.LoadSoundMem( "sound\\decide.wav" );
-            iＳＥＳＨ[2] = DX.LoadSoundMem( "sound\\lifting.wav" );
-            iＳＥＳＨ[3] = DX.LoadSoundMem( "sound\\kick.wav" );
-            iＳＥＳＨ[4] = DX.LoadSoundMem( "sound\\cheer.ogg" );
+            iＳＥＳＨ[GAME.IＳＥ＿セレクト] = DX.LoadSoundMem( GAME.S音フォルダ + "select.wav" );
+            iＳＥＳＨ[GAME.IＳＥ＿決定] = DX.LoadSoundMem( GAME.S音フォルダ + "decide.wav" );
+            iＳＥＳＨ[GAME.IＳＥ＿リフティング] = DX.LoadSoundMem( GAME.S音フォルダ + "lifting.wav" );
+            iＳＥＳＨ[GAME.IＳＥ＿キック] = DX.LoadSoundMem( GAME.S音フォルダ + "kick.wav" );
+            iＳＥＳＨ[GAME.IＳＥ＿歓声] = DX.LoadSoundMem( GAME.S音フォルダ + "cheer.ogg" );
         }
         //----------
         public void FlagOn( int iＳＥ番号 )
@@ -34,7 +34,7 @@ namespace lifting
         //----------
         public void Play()
         {
-            for ( int i = 0; i < 10; i++ ) 
+            for ( int i = 0; i < GAME.IＳＥＳＨ最大数; i++ ) 
             {
                 if ( bＳＥフラグ[i] == true ) 
                 {
@@ -67,7 +67,7 @@ namespace lifting
         //----------
         public void Stop()
         {
-            for ( int i = 0; i < 10; i++ ) 
+            for ( int i = 0; i < GAME.IＳＥＳＨ最大数; i++ ) 
             {
                 if ( DX.CheckSoundMem( iＳＥＳＨ[i] ) == 1 ) 
                 {
