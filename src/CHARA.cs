@@ -105,7 +105,7 @@ namespace lifting
                 if ( b無敵フラグ == true )
                 {
                     i無敵カウンタ++;
-                    if ( i無敵カウンタ >= 30 )
+                    if ( i無敵カウンタ >= GAME.IＣ最大無敵カウンタ )
                     {
                         i無敵カウンタ = 0;
                         b無敵フラグ = false;
@@ -137,7 +137,7 @@ namespace lifting
                 iＹ[3] = (int)( wdＹ + wiＨサイズＹ );
 
                 //----------
-                if ( FUNC.HitCheckRC( iＸ, iＹ, wiＨサイズＸ * 2, wiＨサイズＹ * 2, (int)dＸ, (int)dＹ, 16 ) )
+                if ( FUNC.HitCheckRC( iＸ, iＹ, wiＨサイズＸ * 2, wiＨサイズＹ * 2, (int)dＸ, (int)dＹ, GAME.IＣ実半径 ) )
                 {
                     return true;
                 }
@@ -172,9 +172,9 @@ namespace lifting
             {
                 d速度Ｙ += wd速度Ｙ;
             }
-            if ( d速度Ｙ > -4.0 )
+            if ( d速度Ｙ > GAME.DＣ最低反射速度Ｙ )
             {
-                d速度Ｙ = -4.0;
+                d速度Ｙ = GAME.DＣ最低反射速度Ｙ;
             }
 
             //----------
@@ -200,7 +200,7 @@ namespace lifting
 
             //----------
             GAME.LiftingAdd( iコンボ数 );
-            iスコア = ( wiスコア + 10 * GAME.i接触ボール数 ) * iコンボ数;
+            iスコア = ( wiスコア + GAME.I接触ボールスコア * GAME.i接触ボール数 ) * iコンボ数;
             GAME.ScoreAdd( iスコア );
             GAME.PopAdd( (int)dＸ + 16, (int)dＹ, iスコア.ToString() + " Point", DxLibDLL.DX.GetColor( 255, 255, 255 ) );
         }
@@ -214,7 +214,7 @@ namespace lifting
             if ( i使用中フラグ == 1 )
             {
                 iＡニメＮ = GAME.iアニメカウンタ / 10;
-                DxLibDLL.DX.DrawGraph( (int)( dＸ - 16.0 ), (int)( dＹ - 16.0 ), GAME.iキャラＧＨ[iＡニメＮ], DxLibDLL.DX.TRUE );
+                DxLibDLL.DX.DrawGraph( (int)( dＸ - GAME.IＣＣＨサイズ ), (int)( dＹ - GAME.IＣＣＨサイズ ), GAME.iキャラＧＨ[iＡニメＮ], DxLibDLL.DX.TRUE );
             }
         }
     }

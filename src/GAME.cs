@@ -553,28 +553,28 @@ namespace lifting {
 		
 			as文章.Clear();
 			if(iイベント番号 == Iイベント＿スタート) {
-				as文章.Add("G"+(0).ToString());
+				as文章.Add("G"+IＧＨ表情＿笑顔);
 				as文章.Add("なでしこジャパンの活躍を見て、私もサッカーをしてみたいなあと思ったのですが、");
 				as文章.Add("まずは基礎からという事で、リフティング大会に参加してみましたB");
 				as文章.Add("@新記録目指して頑張りましょう！BE");
 			}else if(iイベント番号 == Iイベント＿台風直撃) {
-				as文章.Add("G"+(2).ToString());
+				as文章.Add("G"+IＧＨ表情＿動揺);
 				as文章.Add("うわぁ～、このスタジアムに台風が直撃したようです！！B");
 				as文章.Add("@風に気を付けないといけませんねBE");
 			}else if(iイベント番号 == Iイベント＿台風通過) {
-				as文章.Add("G"+(0).ToString());
+				as文章.Add("G"+IＧＨ表情＿笑顔);
 				as文章.Add("台風はどこかへ行ってしまったみたいですねB");
 				as文章.Add("@うふふ、一安心ですねB");
-				as文章.Add("G"+(1).ToString());
+				as文章.Add("G"+IＧＨ表情＿得意);
 				as文章.Add("@残り時間もあとわずかです、頑張りましょう！BE");
 			}else if(iイベント番号 == Iイベント＿ゲームクリア) {
-				as文章.Add("G"+(0).ToString());
+				as文章.Add("G"+IＧＨ表情＿笑顔);
 				as文章.Add("終了で～すB");
-				as文章.Add("G"+(1).ToString());
+				as文章.Add("G"+IＧＨ表情＿得意);
 				as文章.Add("@結果はどうだったでしょうか？");
 				as文章.Add("@電光掲示板を確認しましょうBE");
 			}else if(iイベント番号 == Iイベント＿ゲームオーバー) {
-				as文章.Add("G"+(2).ToString());
+				as文章.Add("G"+IＧＨ表情＿動揺);
 				as文章.Add("うわぁ、やられちゃいました……BE");
 			}
 			for(int i =0 ; i < Sテキストバッファ高 ; i++) {
@@ -708,7 +708,7 @@ namespace lifting {
 				chキャラ[i].SetValidFlag(DX.FALSE);
 			}
 			iＣ使用数=0;
-			CharaAdd(I画面幅/2,I地面座標-16);
+			CharaAdd(I画面幅/2,I地面座標-IＣＣＨサイズ);
 			bウェーブフラグ = false;
 			WaveReady();
 		}

@@ -45,35 +45,35 @@ namespace lifting
         //----------
         public int GetState()
         {
-            if ( GAME.iゲーム状態 == 80 )
+            if ( GAME.iゲーム状態 == GAME.I状態＿ゲームクリア )
             {
-                return 7; // 勝利
+                return GAME.IＧＨＰ＿礼; // 勝利
             }
             else if ( b滑フラグ == true )
             {
-                return 6; // 滑
+                return GAME.IＧＨＰ＿滑り; // 滑
             }
             else if ( b蹴フラグ == true )
             {
-                return 5; // 蹴
+                return GAME.IＧＨＰ＿蹴り; // 蹴
             }
             else if ( b跳フラグ == true )
             {
                 if ( b下降フラグ == true )
                 {
-                    return 4; // 降
+                    return GAME.IＧＨＰ＿下降; // 降
                 }
-                return 3; // 跳
+                return GAME.IＧＨＰ＿上昇; // 跳
             }
             else if ( b走フラグ == true )
             {
                 if ( i走カウンタ < 10 )
                 {
-                    return 1; // 走１
+                    return GAME.IＧＨＰ＿走り１; // 走１
                 }
-                return 2; // 走２
+                return GAME.IＧＨＰ＿走り２; // 走２
             }
-            return 0; // 立
+            return GAME.IＧＨＰ＿棒立ち; // 立
         }
         //----------
         public void Init( double wdＸ, double wdＹ )
@@ -107,9 +107,9 @@ namespace lifting
             //----------
             if ( b滑フラグ == true )
             {
-                d左右 = i向き * 5 * 1.5;
+                d左右 = i向き * GAME.DＰ移動速度 * 1.5;
                 i滑カウンタ++;
-                if ( i滑カウンタ >= 20 )
+                if ( i滑カウンタ >= GAME.IＰ最大滑カウンタ )
                 {
                     b滑フラグ = false;
                     i滑カウンタ = 0;
@@ -122,7 +122,7 @@ namespace lifting
                 //----------
                 if ( wi左右フラグ != 0 )
                 {
-                    d左右 = wi左右フラグ * 5;
+                    d左右 = wi左右フラグ * GAME.DＰ移動速度;
                     i向き = wi左右フラグ;
                     b走フラグ = true;
                 }
@@ -130,7 +130,7 @@ namespace lifting
                 //----------
                 if ( ( b跳フラグ == false ) && ( wbジャンプフラグ == true ) )
                 {
-                    d速度Ｙ = -7.5;
+                    d速度Ｙ = -GAME.DＰジャンプ力;
                     b跳フラグ = true;
                 }
 
@@ -189,7 +189,7 @@ namespace lifting
             if ( b走フラグ == true )
             {
                 i走カウンタ++;
-                if ( i走カウンタ >= 20 )
+                if ( i走カウンタ >= GAME.IＰ最大走カウンタ )
                 {
                     i走カウンタ = 0;
                 }
@@ -199,7 +199,7 @@ namespace lifting
             if ( b蹴フラグ == true )
             {
                 i蹴カウンタ++;
-                if ( i蹴カウンタ >= 20 )
+                if ( i蹴カウンタ >= GAME.IＰ最大蹴カウンタ )
                 {
                     b蹴フラグ = false;
                     i蹴カウンタ = 0;
@@ -213,7 +213,7 @@ namespace lifting
                 if ( b蹴待フラグ == true )
                 {
                     i蹴待カウンタ++;
-                    if ( i蹴待カウンタ >= 20 )
+                    if ( i蹴待カウンタ >= GAME.IＰ最大蹴待カウンタ )
                     {
                         b蹴待フラグ = false;
                         i蹴待カウンタ = 0;
@@ -239,12 +239,12 @@ namespace lifting
             //----------
             if ( i向き == -1 )
             {
-                DxLibDLL.DX.DrawGraph( (int)( dＸ - 32 ), (int)( dＹ - 32 ),
+                DxLibDLL.DX.DrawGraph( (int)( dＸ - GAME.IＰＣＨサイズ ), (int)( dＹ - GAME.IＰＣＨサイズ ),
                     GAME.iプレイヤーＧＨ[i状態], DxLibDLL.DX.TRUE );
             }
             else
             {
-                DxLibDLL.DX.DrawTurnGraph( (int)( dＸ - 32 ), (int)( dＹ - 32 ), 
+                DxLibDLL.DX.DrawTurnGraph( (int)( dＸ - GAME.IＰＣＨサイズ ), (int)( dＹ - GAME.IＰＣＨサイズ ), 
                     GAME.iプレイヤーＧＨ[i状態], DxLibDLL.DX.TRUE );
             }
         }
