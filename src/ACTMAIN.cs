@@ -78,7 +78,7 @@ namespace lifting {
 				}else {
 					sテキストバッファ[i描画カーソルＹ] += c文字;
 					i描画カーソルＸ++;
-					if(i描画カーソルＸ >= Sテキストバッファ幅) Kaigyou();
+					if(i描画カーソルＸ >= Iテキストバッファ幅) Kaigyou();
 				}
 			}
 			if(i参照文字位置 >= s文.Length) {

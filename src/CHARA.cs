@@ -208,13 +208,13 @@ namespace lifting
         public void Draw()
         {
             //----------
-            int iＡニメＮ = 0;
+            int iコマ番号 = 0;
 
             //----------
             if ( i使用中フラグ == 1 )
             {
-                iＡニメＮ = GAME.iアニメカウンタ / 10;
-                DxLibDLL.DX.DrawGraph( (int)( dＸ - GAME.IＣＣＨサイズ ), (int)( dＹ - GAME.IＣＣＨサイズ ), GAME.iキャラＧＨ[iＡニメＮ], DxLibDLL.DX.TRUE );
+                iコマ番号 = GAME.iアニメカウンタ / 10;
+                DxLibDLL.DX.DrawGraph( (int)( dＸ - GAME.IＣＣＨサイズ ), (int)( dＹ - GAME.IＣＣＨサイズ ), GAME.iキャラＧＨ[iコマ番号], DxLibDLL.DX.TRUE );
             }
         }
     }

@@ -69,8 +69,8 @@ namespace lifting {
 		const int I最大オーバーカウンタ  =60;
 		const int I最大クリアカウンタ   =120;
 		public const int I最大アニメカウンタ =20;
-		const int Sテキストバッファ幅   = 25;
-		const int Sテキストバッファ高   =  5;
+		const int Iテキストバッファ幅   = 25;
+		const int Iテキストバッファ高   =  5;
 		const int I文字表示時間      =  3;
 		const int I点滅時間        = 10;
 		const int Iフォントサイズ      = 16;
@@ -173,13 +173,13 @@ namespace lifting {
 		static int iイベント番号   = 0;
 		static bool bイベント終了フラグ = false;
 		static System.Collections.ArrayList as文章 = new System.Collections.ArrayList();
-		static string[] sテキストバッファ = new string[Sテキストバッファ高];
+		static string[] sテキストバッファ = new string[Iテキストバッファ高];
 		static int iイベントキャラ  = 0;
 		static int iイベントＣタイプ = 0;
 		static bool bキーウェイトフラグ  = false;
 		static int i文字表示カウンタ = 0;
 		static int i点滅カウンタ   = 0;
-		static  bool i点滅スイッチ   = false;
+		static  bool b点滅スイッチ   = false;
 		static int i描画カーソルＸ = 0;
 		static int i描画カーソルＹ = 0;
 		static int i参照行位置   = 0;
@@ -476,7 +476,7 @@ namespace lifting {
 						}	
 					}
 				}
-				DrawKeyConfigInit();
+				DrawKeyConfigScreen();
 				
 				seＳＥ.Play();
 				iＦＰＳカウンタ ++;
@@ -486,7 +486,7 @@ namespace lifting {
 			}
 			return -1;
 		}
-		private static void DrawKeyConfigInit() {
+		private static void DrawKeyConfigScreen() {
 			DX.ClearDrawScreen();
 			
 			DX.DrawString(I画面幅/2-70,100,"キーコンフィグ",DX.GetColor(255,255,255));
@@ -577,7 +577,7 @@ namespace lifting {
 				as文章.Add("G"+IＧＨ表情＿動揺);
 				as文章.Add("うわぁ、やられちゃいました……BE");
 			}
-			for(int i =0 ; i < Sテキストバッファ高 ; i++) {
+			for(int i =0 ; i < Iテキストバッファ高 ; i++) {
 				sテキストバッファ[i] = string.Empty;
 			}
 			iイベントキャラ  = 0;
@@ -722,11 +722,11 @@ namespace lifting {
 		static void Kaigyou() {
 			i描画カーソルＹ++;
 			i描画カーソルＸ = 0;
-			if(i描画カーソルＹ >= Sテキストバッファ高) {
-				for(int i = 1 ; i < Sテキストバッファ高 ; i++) {
+			if(i描画カーソルＹ >= Iテキストバッファ高) {
+				for(int i = 1 ; i < Iテキストバッファ高 ; i++) {
 					sテキストバッファ[i-1] = sテキストバッファ[i];
 				}
-				sテキストバッファ[Sテキストバッファ高-1]=string.Empty;
+				sテキストバッファ[Iテキストバッファ高-1]=string.Empty;
 				i描画カーソルＹ--;
 			}
 		}
@@ -796,16 +796,16 @@ namespace lifting {
 				if(iイベントキャラ == 0) {
 					DX.DrawExtendGraph(I窓ベースＸ+5,I窓ベースＹ+20,I窓ベースＸ+69,I窓ベースＹ+84,iＰ表情ＧＨ[iイベントＣタイプ],DX.TRUE);
 				}
-				for(int iバッファ行 = 0 ; iバッファ行 < Sテキストバッファ高 ; iバッファ行++) {
+				for(int iバッファ行 = 0 ; iバッファ行 < Iテキストバッファ高 ; iバッファ行++) {
 					DX.DrawString(I窓ベースＸ+75,I窓ベースＹ+10+iバッファ行*IＰ蹴Ｙ,sテキストバッファ[iバッファ行],DX.GetColor(255,255,255));
 				}
 				if(bキーウェイトフラグ == true) {
 					if(i点滅カウンタ > I点滅時間) {
 						i点滅カウンタ=0;
-						i点滅スイッチ = !i点滅スイッチ;
+						b点滅スイッチ = !b点滅スイッチ;
 					}
 					i点滅カウンタ++;
-					if(i点滅スイッチ) {
+					if(b点滅スイッチ) {
 						DX.DrawString(I窓ベースＸ+75+i描画カーソルＸ*IＰ蹴Ｙ,I窓ベースＹ+10+i描画カーソルＹ*IＰ蹴Ｙ,"▼",DX.GetColor(255,255,255));
 					}
 				}
