@@ -412,7 +412,7 @@ namespace lifting {
 			DX.DrawString(I画面幅/2-60,I地面座標-40,"終了",DX.GetColor(255,255,255));
 			
 			iコマ番号 = iアニメカウンタ/(I最大アニメカウンタ/2);
-			DX.DrawGraph(I画面幅/2-110,I地面座標-110+IＣ最大無敵カウンタ*iカーソル位置,iキャラＧＨ[iコマ番号],DX.TRUE);
+			DX.DrawGraph(I画面幅/2-110,I地面座標-110+30*iカーソル位置,iキャラＧＨ[iコマ番号],DX.TRUE);
 
 			DX.ScreenFlip();
 		}
@@ -735,7 +735,7 @@ namespace lifting {
 			int i背景ＧＨ番号 = 0;
 			DX.ClearDrawScreen();
 			if(b台風フラグ == true) {
-				DX.SetDrawBright(IＰＣサイズ,0x60,0x80);
+				DX.SetDrawBright(0x40,0x60,0x80);
 			}
 			DX.DrawGraph(IマップベースＸ,IマップベースＹ,i背景ＧＨ[IＧＨ背＿背景],DX.FALSE);
 			if(b台風フラグ == true) {
@@ -797,7 +797,7 @@ namespace lifting {
 					DX.DrawExtendGraph(I窓ベースＸ+5,I窓ベースＹ+20,I窓ベースＸ+69,I窓ベースＹ+84,iＰ表情ＧＨ[iイベントＣタイプ],DX.TRUE);
 				}
 				for(int iバッファ行 = 0 ; iバッファ行 < Iテキストバッファ高 ; iバッファ行++) {
-					DX.DrawString(I窓ベースＸ+75,I窓ベースＹ+10+iバッファ行*IＰ蹴Ｙ,sテキストバッファ[iバッファ行],DX.GetColor(255,255,255));
+					DX.DrawString(I窓ベースＸ+75,I窓ベースＹ+10+iバッファ行*17,sテキストバッファ[iバッファ行],DX.GetColor(255,255,255));
 				}
 				if(bキーウェイトフラグ == true) {
 					if(i点滅カウンタ > I点滅時間) {
@@ -806,7 +806,7 @@ namespace lifting {
 					}
 					i点滅カウンタ++;
 					if(b点滅スイッチ) {
-						DX.DrawString(I窓ベースＸ+75+i描画カーソルＸ*IＰ蹴Ｙ,I窓ベースＹ+10+i描画カーソルＹ*IＰ蹴Ｙ,"▼",DX.GetColor(255,255,255));
+						DX.DrawString(I窓ベースＸ+75+i描画カーソルＸ*17,I窓ベースＹ+10+i描画カーソルＹ*17,"▼",DX.GetColor(255,255,255));
 					}
 				}
 			}else if(iゲーム状態 == I状態＿ポーズ) {
@@ -818,7 +818,7 @@ namespace lifting {
 				DX.DrawString(I画面幅/2-50,I枠ベースＸ+120,"ゲームに戻る" ,DX.GetColor(255,255,255));
 				DX.DrawString(I画面幅/2-50,I枠ベースＸ+150,"タイトルに戻る" ,DX.GetColor(255,255,255));
 				
-				DX.DrawString(I画面幅/2-80,I枠ベースＸ+120+IＣ最大無敵カウンタ*iカーソル位置,"⇒",DX.GetColor(255,255,255));
+				DX.DrawString(I画面幅/2-80,I枠ベースＸ+120+30*iカーソル位置,"⇒",DX.GetColor(255,255,255));
 
 			}else if(iゲーム状態 == I状態＿ゲームクリア) {
 				if(iクリアカウンタ >= I最大クリアカウンタ) {
@@ -833,7 +833,7 @@ namespace lifting {
 				if(iオーバーカウンタ >= I最大オーバーカウンタ) {
 					DX.DrawString(I画面幅/2-185,I枠ベースＸ+120,"     リトライ     " ,DX.GetColor(255,255,255));
 					DX.DrawString(I画面幅/2-185,I枠ベースＸ+150,"     タイトルに戻る" ,DX.GetColor(255,255,255));
-					DX.DrawString(I画面幅/2-175,I枠ベースＸ+120+IＣ最大無敵カウンタ*iカーソル位置,"⇒",DX.GetColor(255,255,255));
+					DX.DrawString(I画面幅/2-175,I枠ベースＸ+120+30*iカーソル位置,"⇒",DX.GetColor(255,255,255));
 				}
 			}
 
